@@ -21,219 +21,358 @@ namespace Datos
             return objCDR;
         }
 
+        private List<FechaPedidoComisionCDR> ListaFechasPedido(string tipo)
+        {
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<FechaPedidoComisionCDR>("SELECT * FROM FechaPedido WHERE Tipo = @tipo", new { tipo }).ToList();
+            }
+        }
+
+        private bool ActualizarFechasPedido(FechaPedidoComisionCDR objCDR, string tipo)
+        {
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE FechaPedido SET FechaInicio = @FechaInicio, FechaFin = @FechaFin WHERE Tipo = @tipo", new { objCDR.FechaInicio, objCDR.FechaFin, tipo }) > 0;
+            }
+        }
+
         public bool RegistroPorcentajeLineaCDR(CDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("INSERT INTO PorcentajeLineaCDR (DNICDR, Porcentaje) VALUES (@DNICDR, @Porcentaje)", objCDR) > 0;
+            }
         }
 
         public List<CDR> ListaCDRPorcentaje()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<CDR>("SELECT * FROM PorcentajeLineaCDR").ToList();
+            }
         }
 
         public List<CDR> ListaPorcentajeLineaXCDR(string DNICDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<CDR>("SELECT * FROM PorcentajeLineaCDR WHERE DNICDR = @DNICDR", new { DNICDR }).ToList();
+            }
         }
 
         public bool ActualizarPorcentajeLineaCDR(CDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE PorcentajeLineaCDR SET DNICDR = @DNICDR, Porcentaje = @Porcentaje WHERE IdPorcentaje = @IdPorcentaje", objCDR) > 0;
+            }
         }
 
         public List<PERIODOCDR> ListaPeriodoCDR()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<PERIODOCDR>("SELECT * FROM PeriodoCDR").ToList();
+            }
         }
 
         public int RegistroPeriodoCDR(PERIODOCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<int>("INSERT INTO PeriodoCDR (Nombre, FechaInicio, FechaFin, Estado) VALUES (@Nombre, @FechaInicio, @FechaFin, @Estado) RETURNING IDPC", objCDR);
+            }
         }
 
         public bool ActualizarPeriodoCDR(PERIODOCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE PeriodoCDR SET Nombre = @Nombre, FechaInicio = @FechaInicio, FechaFin = @FechaFin, Estado = @Estado WHERE IDPC = @IDPC", objCDR) > 0;
+            }
         }
 
         public bool RegistroInicial_CLC_CDR(int IDPC, string dniCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("INSERT INTO ComisionLineaCDR (IDPC, DNICDR, Monto) VALUES (@IDPC, @dniCDR, 0)", new { IDPC, dniCDR }) > 0;
+            }
         }
 
         public List<SerieCDR> ListaSerieCDR()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<SerieCDR>("SELECT * FROM SerieCDR").ToList();
+            }
         }
 
         public bool RegistroSeriePuntoVenta(string dniCDR, string serie)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("INSERT INTO SerieCDR (DNICDR, Serie) VALUES (@dniCDR, @serie)", new { dniCDR, serie }) > 0;
+            }
         }
 
         public bool RegistroLimiteSD(string dniCDR, double limite, bool estado)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("INSERT INTO LimiteSD (DNICDR, Limite, Estado) VALUES (@dniCDR, @limite, @estado)", new { dniCDR, limite, estado }) > 0;
+            }
         }
 
         public bool ActualizarSeriePuntoVenta(int idSerie, string serie)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE SerieCDR SET Serie = @serie WHERE IdSerie = @idSerie", new { idSerie, serie }) > 0;
+            }
         }
 
         public string ObtenerSerieCDR(string PSCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<string>("SELECT s.Serie FROM SerieCDR s JOIN DatosPersonalesCDR d ON d.DNICDR = s.DNICDR WHERE d.IDPS = @PSCDR", new { PSCDR });
+            }
         }
 
         public bool RegistroInversionCDR(InversionCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("INSERT INTO InversionCDR (DNICDR, Monto, Fecha) VALUES (@DNICDR, @Monto, @Fecha)", objCDR) > 0;
+            }
         }
 
         public bool ActualizarInversionInicialCDR(InversionCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE InversionCDR SET DNICDR = @DNICDR, Monto = @Monto, Fecha = @Fecha WHERE IdInversion = @IdInversion", objCDR) > 0;
+            }
         }
 
         public List<InversionCDR> ListaInversionInicialCDR()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<InversionCDR>("SELECT * FROM InversionCDR").ToList();
+            }
         }
 
         public string ObtenerDniCDR_By_IDPSCDR(string IDPSCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<string>("SELECT DNICDR FROM DatosPersonalesCDR WHERE IDPS = @IDPSCDR", new { IDPSCDR });
+            }
         }
 
         public bool ActualizarComisionLineaCDR(ComisionLineaCDR objCDR)
         {
-            throw new NotImplementedException();
+            return ActualizarComisionLineaCDRLista(new List<ComisionLineaCDR> { objCDR });
         }
 
         public bool ActualizarComisionLineaCDRLista(List<ComisionLineaCDR> objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            using (var tran = con.BeginTransaction())
+            {
+                var filas = con.Execute("UPDATE ComisionLineaCDR SET IDPC = @IDPC, DNICDR = @DNICDR, Monto = @Monto WHERE IdComision = @IdComision", objCDR, tran);
+                tran.Commit();
+                return filas > 0;
+            }
         }
 
         public List<DiasPedidosLineaCreditoCDR> ListaDiasPedidoLineaCreditoCDR()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DiasPedidosLineaCreditoCDR>("SELECT * FROM DiaPedido").ToList();
+            }
         }
 
         public List<LimiteSD> ListaLimite_DNICDR(string dni)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<LimiteSD>("SELECT * FROM LimiteSD WHERE DNICDR = @dni", new { dni }).ToList();
+            }
         }
 
         public List<LimiteSD> ListaLimiteSD()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<LimiteSD>("SELECT * FROM LimiteSD").ToList();
+            }
         }
 
         public List<Horas_Limite_YW> Lista_Horas_Limite_YW()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<Horas_Limite_YW>("SELECT * FROM HorasLimite").ToList();
+            }
         }
 
         public Horas_Limite_YW GetHorasLimiteYW(string idps)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.QueryFirstOrDefault<Horas_Limite_YW>("SELECT * FROM HorasLimite WHERE IDPS = @idps", new { idps });
+            }
         }
 
         public string RegistrarLimiteHoras_YW(Horas_Limite_YW objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<string>("INSERT INTO HorasLimite (IDPS, HoraLimite) VALUES (@IDPS, @HoraLimite) RETURNING Id", objCDR);
+            }
         }
 
         public void ActualizarLimiteHoras_YW(Horas_Limite_YW objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("UPDATE HorasLimite SET IDPS = @IDPS, HoraLimite = @HoraLimite WHERE Id = @Id", objCDR);
+            }
         }
 
         public void EliminarLimiteHoras_YW(int id)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("DELETE FROM HorasLimite WHERE Id = @id", new { id });
+            }
         }
 
         public List<SustraccionInversion> ListaSustraccionInversion()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<SustraccionInversion>("SELECT * FROM SustraccionInversion").ToList();
+            }
         }
 
         public void ActualizarLimiteSD(LimiteSD objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("UPDATE LimiteSD SET DNICDR = @DNICDR, Limite = @Limite, Estado = @Estado WHERE IdLimite = @IdLimite", objCDR);
+            }
         }
 
         public void RegistroSustraccionInversion(SustraccionInversion objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("INSERT INTO SustraccionInversion (DNICDR, Monto, Motivo, Fecha) VALUES (@DNICDR, @Monto, @Motivo, @Fecha)", objCDR);
+            }
         }
 
         public void ActualizarSustraccionInversion(SustraccionInversion objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("UPDATE SustraccionInversion SET DNICDR = @DNICDR, Monto = @Monto, Motivo = @Motivo, Fecha = @Fecha WHERE IdSustraccion = @IdSustraccion", objCDR);
+            }
         }
 
         public bool ActualizarEstadoDiasPedidoLC(DiasPedidosLineaCreditoCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE DiaPedido SET Estado = @Estado WHERE IdDia = @IdDia", objCDR) > 0;
+            }
         }
 
         public List<ComboTipoCompraCDR> ListaTipoCompraCDR(string pais, string documento)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<ComboTipoCompraCDR>("SELECT * FROM TipoCompra WHERE Pais = @pais AND (LineaCredito = 0 OR EXISTS (SELECT 1 FROM PorcentajeLineaCDR WHERE DNICDR = @documento))", new { pais, documento }).ToList();
+            }
         }
 
         public List<DiasPedidosLineaCreditoCDR> ListaDiasActivosLineaCreditoCDR()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DiasPedidosLineaCreditoCDR>("SELECT * FROM DiaPedido WHERE Estado = 1").ToList();
+            }
         }
 
         public List<DiasPedidosLineaCreditoCDR> ListaDiasActivosEmergencia()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DiasPedidosLineaCreditoCDR>("SELECT * FROM DiaPedido WHERE Emergencia = 1").ToList();
+            }
         }
 
         public List<FechaPedidoComisionCDR> ListaFechasPedidoComisionCDR()
         {
-            throw new NotImplementedException();
+            return ListaFechasPedido("COMISION");
         }
 
         public bool ActualizarFechasPedidoComision(FechaPedidoComisionCDR objCDR)
         {
-            throw new NotImplementedException();
+            return ActualizarFechasPedido(objCDR, "COMISION");
         }
 
         public List<ComisionLineaCDR> ListaComisionLineaByCDR(string dniCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<ComisionLineaCDR>("SELECT * FROM ComisionLineaCDR WHERE DNICDR = @dniCDR", new { dniCDR }).ToList();
+            }
         }
 
         public List<SustraccionComisionesLC> ListaSustraccionComisionLineaByCDR(string dniCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<SustraccionComisionesLC>("SELECT * FROM SustraccionComisionLC WHERE DNICDR = @dniCDR", new { dniCDR }).ToList();
+            }
         }
 
         public bool RegistrarSustraccionComisionesLC(SustraccionComisionesLC objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("INSERT INTO SustraccionComisionLC (DNICDR, Monto, Motivo, Fecha) VALUES (@DNICDR, @Monto, @Motivo, @Fecha)", objCDR) > 0;
+            }
         }
 
         public bool RegistrarDatosPersonalesCDR(DatosPersonalesCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("INSERT INTO DatosPersonalesCDR (DNICDR, IDPS, Nombre, Telefono, Correo, Direccion) VALUES (@DNICDR, @IDPS, @Nombre, @Telefono, @Correo, @Direccion)", objCDR) > 0;
+            }
         }
 
         public List<DatosPersonalesCDR> ListaDatosPersonalesCDR(string dniCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosPersonalesCDR>("SELECT * FROM DatosPersonalesCDR WHERE DNICDR = @dniCDR", new { dniCDR }).ToList();
+            }
         }
 
         public bool ActualizarDatosPersonalesCDR(DatosPersonalesCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE DatosPersonalesCDR SET Nombre = @Nombre, Telefono = @Telefono, Correo = @Correo, Direccion = @Direccion WHERE DNICDR = @DNICDR", objCDR) > 0;
+            }
         }
 
         public void RegistroDatosPagoEfectivoCDR(DatosPagoEfectivoCDR objDatos)
@@ -293,12 +432,15 @@ namespace Datos
 
         public List<DiasPedidosLineaCreditoCDR> ListaDiasCondicionEmergencia()
         {
-            throw new NotImplementedException();
+            return ListaDiasPedidoLineaCreditoCDR();
         }
 
         public bool ActualizarCondicionEmergencia(DiasPedidosLineaCreditoCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE DiaPedido SET Emergencia = @Emergencia WHERE IdDia = @IdDia", objCDR) > 0;
+            }
         }
 
         public string GetUltimaFechaCompraCDR(string documento)
@@ -308,22 +450,28 @@ namespace Datos
 
         public List<DatosPersonalesCDR> ListaDatosPersonalesCDR_Admin()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosPersonalesCDR>("SELECT * FROM DatosPersonalesCDR").ToList();
+            }
         }
 
         public void ActualizarDatosPersonalesCDR_ADMIN(DatosPersonalesCDR objCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("UPDATE DatosPersonalesCDR SET IDPS = @IDPS, Nombre = @Nombre, Telefono = @Telefono, Correo = @Correo, Direccion = @Direccion WHERE DNICDR = @DNICDR", objCDR);
+            }
         }
 
         public List<FechaPedidoComisionCDR> ListaFechasEvaluacionPedidoCDR()
         {
-            throw new NotImplementedException();
+            return ListaFechasPedido("EVALUACION");
         }
 
         public bool ActualizarFechasEvaluacionPedidoCDR(FechaPedidoComisionCDR objCDR)
         {
-            throw new NotImplementedException();
+            return ActualizarFechasPedido(objCDR, "EVALUACION");
         }
 
         public int CondicionPedidosCDR(string documento)
@@ -338,7 +486,10 @@ namespace Datos
 
         public double CalculoInversionCDR(string documento)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<double>("SELECT (SELECT TOTAL(Monto) FROM InversionCDR WHERE DNICDR = @documento) - (SELECT TOTAL(Monto) FROM SustraccionInversion WHERE DNICDR = @documento)", new { documento });
+            }
         }
 
         public double CalculoAdicionalCDR_Fecha(string documento, string fecha_inicio, string fecha_fin)
@@ -388,7 +539,10 @@ namespace Datos
 
         public double Get_Monto_SD_YW(string doc_yw)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<double>("SELECT Limite FROM LimiteSD WHERE DNICDR = @doc_yw AND Estado = 1", new { doc_yw });
+            }
         }
     }
 }
