@@ -1,6 +1,5 @@
 using Dapper;
 using Modelos;
-using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Modelos.Cliente;
@@ -377,57 +376,99 @@ namespace Datos
 
         public void RegistroDatosPagoEfectivoCDR(DatosPagoEfectivoCDR objDatos)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("INSERT INTO PagoCDR (IdPedido, DNICDR, TipoPago, CodigoPago, Monto, FechaExpiracion, FechaPago, NumOperacion) VALUES (@IdPedido, @DNICDR, @TipoPago, @CodigoPago, @Monto, @FechaExpiracion, @FechaPago, @NumOperacion)", objDatos);
+            }
         }
 
         public List<DatosPagoEfectivoCDR> ListaPedidosPE(string dniCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosPagoEfectivoCDR>("SELECT * FROM PagoCDR WHERE DNICDR = @dniCDR AND TipoPago = 1 AND FechaPago IS NULL", new { dniCDR }).ToList();
+            }
         }
 
         public List<DatosTupayCDR> ListaPedidosTupay_YW(string dniCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosTupayCDR>("SELECT * FROM PagoCDR WHERE DNICDR = @dniCDR AND TipoPago = 2 AND FechaPago IS NULL", new { dniCDR }).ToList();
+            }
         }
 
         public bool ActualizarDatosCompraPE_CDR(int idDatos, string fechapago, string numoperacion)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Execute("UPDATE PagoCDR SET FechaPago = @fechapago, NumOperacion = @numoperacion WHERE IdDatos = @idDatos", new { idDatos, fechapago, numoperacion }) > 0;
+            }
         }
 
         public List<DatosProcesamientoComprasCDR> ListaDatosProcesamientoComprasCDR()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosProcesamientoComprasCDR>("SELECT * FROM PagoCDR WHERE TipoPago = 1 AND FechaPago IS NOT NULL").ToList();
+            }
         }
 
         public List<DatosProcesamientoComprasCDR> ListaDatosProcesamientoComprasCDR_Tupay()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosProcesamientoComprasCDR>("SELECT * FROM PagoCDR WHERE TipoPago = 2 AND FechaPago IS NOT NULL").ToList();
+            }
         }
 
         public List<DatosPagoEfectivoCDR> ListaComprasExpiradasCDR()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosPagoEfectivoCDR>("SELECT * FROM PagoCDR WHERE FechaPago IS NULL AND FechaExpiracion < datetime('now', 'localtime')").ToList();
+            }
         }
 
         public List<DatosCompraPE_IDOP> ListaDatosCompra_YW(int IdPedido)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<DatosCompraPE_IDOP>("SELECT * FROM PagoCDR WHERE IdPedido = @IdPedido", new { IdPedido }).ToList();
+            }
         }
 
         public void EliminarDatosComprasExpiradasCDR(int IdPedido)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("DELETE FROM PagoCDR WHERE IdPedido = @IdPedido", new { IdPedido });
+            }
         }
 
         public string DescontarStockCDR(List<StockProductosRegistro> listaStock, string dniCDR)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            using (var tran = con.BeginTransaction())
+            {
+                foreach (var producto in listaStock)
+                {
+                    if (con.Execute("UPDATE StockCDR SET Stock = Stock - @Cantidad WHERE DNICDR = @dniCDR AND IdProducto = @IdProducto AND Stock >= @Cantidad", new { producto.Cantidad, dniCDR, producto.IdProducto }, tran) == 0)
+                    {
+                        return producto.IdProducto;
+                    }
+                }
+                tran.Commit();
+                return "OK";
+            }
         }
 
         public bool CantidadPendientesCDR_TipoPago(string dniCDR, int TipoPago)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<bool>("SELECT EXISTS (SELECT 1 FROM PagoCDR WHERE DNICDR = @dniCDR AND TipoPago = @TipoPago AND FechaPago IS NULL)", new { dniCDR, TipoPago });
+            }
         }
 
         public List<DiasPedidosLineaCreditoCDR> ListaDiasCondicionEmergencia()
@@ -445,7 +486,10 @@ namespace Datos
 
         public string GetUltimaFechaCompraCDR(string documento)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<string>("SELECT MAX(Fecha) FROM Pedido WHERE Documento = @documento", new { documento });
+            }
         }
 
         public List<DatosPersonalesCDR> ListaDatosPersonalesCDR_Admin()
@@ -476,12 +520,18 @@ namespace Datos
 
         public int CondicionPedidosCDR(string documento)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<int>("SELECT EXISTS (SELECT 1 FROM Pedido WHERE Documento = @documento)", new { documento });
+            }
         }
 
         public int ValidacionMontoPedidoYW(string documento, double montoValidar)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<int>("SELECT COUNT(*) FROM MontoValidacion WHERE Monto <= @montoValidar + (SELECT TOTAL(p.Monto) FROM Pedido p WHERE p.Documento = @documento AND EXISTS (SELECT 1 FROM PeriodoCDR c WHERE c.Estado = 1 AND date(p.Fecha) BETWEEN c.FechaInicio AND c.FechaFin))", new { documento, montoValidar });
+            }
         }
 
         public double CalculoInversionCDR(string documento)
@@ -494,47 +544,74 @@ namespace Datos
 
         public double CalculoAdicionalCDR_Fecha(string documento, string fecha_inicio, string fecha_fin)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.ExecuteScalar<double>("SELECT TOTAL(Monto) * (SELECT Porcentaje FROM PorcentajeLineaCDR WHERE DNICDR = @documento ORDER BY IdPorcentaje DESC LIMIT 1) / 100 FROM Pedido WHERE Documento = @documento AND date(Fecha) BETWEEN @fecha_inicio AND @fecha_fin", new { documento, fecha_inicio, fecha_fin });
+            }
         }
 
         public List<ProdMasVendidos_YW> ListaProdMasVendidos_YW(string dniCDR, int IDP)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<ProdMasVendidos_YW>("SELECT d.IdProducto, d.Producto, SUM(d.Cantidad) AS Cantidad FROM Pedido p JOIN DetallePedido d ON d.IdPedido = p.IdPedido JOIN PeriodoCDR c ON c.IDPC = @IDP WHERE p.DNICDR = @dniCDR AND date(p.Fecha) BETWEEN c.FechaInicio AND c.FechaFin GROUP BY d.IdProducto ORDER BY Cantidad DESC", new { dniCDR, IDP }).ToList();
+            }
         }
 
         public List<Top50Clientes> ListaTOP50_YW(string dniCDR, int IDP)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<Top50Clientes>("SELECT p.Documento, l.Nombre, SUM(p.Monto) AS Monto FROM Pedido p JOIN PeriodoCDR c ON c.IDPC = @IDP LEFT JOIN Cliente l ON l.Documento = p.Documento WHERE p.DNICDR = @dniCDR AND date(p.Fecha) BETWEEN c.FechaInicio AND c.FechaFin GROUP BY p.Documento ORDER BY Monto DESC LIMIT 50", new { dniCDR, IDP }).ToList();
+            }
         }
 
         public List<MontosValidacion> ListaMontoValidacion_YW()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<MontosValidacion>("SELECT * FROM MontoValidacion").ToList();
+            }
         }
 
         public void Registro_Monto_Validacion_YW(double monto, string descripcion)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("INSERT INTO MontoValidacion (Monto, Descripcion) VALUES (@monto, @descripcion)", new { monto, descripcion });
+            }
         }
 
         public void Actualizar_Monto_Validacion_YW(int id, double monto, string descripcion)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                con.Execute("UPDATE MontoValidacion SET Monto = @monto, Descripcion = @descripcion WHERE Id = @id", new { id, monto, descripcion });
+            }
         }
 
         public List<Cliente> ListaYW_by_Distrito(string distrito)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<Cliente>("SELECT * FROM Cliente WHERE Distrito = @distrito", new { distrito }).ToList();
+            }
         }
 
         public List<Cliente> Lista_Datos_YW_by_id(string id)
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<Cliente>("SELECT * FROM Cliente WHERE Documento = @id", new { id }).ToList();
+            }
         }
 
         public List<YW_Automatic_Download> ListExceptionYW_Automatic_Download()
         {
-            throw new NotImplementedException();
+            using (var con = Conexion.getInstance().ConexionBD())
+            {
+                return con.Query<YW_Automatic_Download>("SELECT * FROM Cliente WHERE DescargaAutomatica = 0").ToList();
+            }
         }
 
         public double Get_Monto_SD_YW(string doc_yw)
