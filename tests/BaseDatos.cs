@@ -21,11 +21,11 @@ namespace Negocios.Tests
             Environment.SetEnvironmentVariable("CONEXION_BD", "Data Source=" + Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".db"));
         }
 
-        internal static T Ejecutar<T>(string sql, object parametros = null)
+        internal static T Ejecutar<T>(string sql)
         {
             using (var con = Conexion.getInstance().ConexionBD())
             {
-                return con.ExecuteScalar<T>(sql, parametros);
+                return con.ExecuteScalar<T>(sql);
             }
         }
     }
